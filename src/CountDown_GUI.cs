@@ -38,36 +38,36 @@ public class CountDown_GUI : MonoBehaviour
 		{
 			// The rect starts at 10% of the screen and shifts left and up as it grows, so it stays
 			// near centre. On 1000x500 with the counter at 0 it is (450, 200, 100, 50).
-			float num = Screen.width * 0.45f - this.oneI / 2;
+			float x = Screen.width * 0.45f - this.oneI / 2;
 			// OnGUI runs once per GUI event, so growth follows the event count, not elapsed time.
-			float num2 = Screen.height * 0.4f - this.oneI / 2;
-			float num3 = Screen.width * 0.1f + this.oneI;
-			float num4 = Screen.height * 0.1f + this.oneI++;
-			GUI.DrawTexture(new Rect(num, num2, num3, num4), this.signalTexture1);
+			float y = Screen.height * 0.4f - this.oneI / 2;
+			float width = Screen.width * 0.1f + this.oneI;
+			float height = Screen.height * 0.1f + this.oneI++;
+			GUI.DrawTexture(new Rect(x, y, width, height), this.signalTexture1);
 		}
 		else if (Time.timeSinceLevelLoad > 2 + animationInReplay && Time.timeSinceLevelLoad < 3 + animationInReplay)
 		{
-			float num = Screen.width * 0.45f - this.secondI / 2;
-			float num2 = Screen.height * 0.4f - this.secondI / 2;
-			float num3 = Screen.width * 0.1f + this.secondI;
-			float num4 = Screen.height * 0.1f + this.secondI++;
-			GUI.DrawTexture(new Rect(num, num2, num3, num4), this.signalTexture2);
+			float x = Screen.width * 0.45f - this.secondI / 2;
+			float y = Screen.height * 0.4f - this.secondI / 2;
+			float width = Screen.width * 0.1f + this.secondI;
+			float height = Screen.height * 0.1f + this.secondI++;
+			GUI.DrawTexture(new Rect(x, y, width, height), this.signalTexture2);
 		}
 		else if (Time.timeSinceLevelLoad > 3 + animationInReplay && Time.timeSinceLevelLoad < 4 + animationInReplay)
 		{
-			float num = Screen.width * 0.45f - this.thirdI / 2;
-			float num2 = Screen.height * 0.4f - this.thirdI / 2;
-			float num3 = Screen.width * 0.1f + this.thirdI;
-			float num4 = Screen.height * 0.1f + this.thirdI++;
-			GUI.DrawTexture(new Rect(num, num2, num3, num4), this.signalTexture3);
+			float x = Screen.width * 0.45f - this.thirdI / 2;
+			float y = Screen.height * 0.4f - this.thirdI / 2;
+			float width = Screen.width * 0.1f + this.thirdI;
+			float height = Screen.height * 0.1f + this.thirdI++;
+			GUI.DrawTexture(new Rect(x, y, width, height), this.signalTexture3);
 		}
 		else if (Time.timeSinceLevelLoad > 4 + animationInReplay && Time.timeSinceLevelLoad < 5 + animationInReplay)
 		{
-			float num = Screen.width * 0.45f - this.GoSignalCount / 2;
-			float num2 = Screen.height * 0.4f - this.GoSignalCount / 2;
-			float num3 = Screen.width * 0.1f + this.GoSignalCount;
-			float num4 = Screen.height * 0.1f + this.GoSignalCount++;
-			GUI.DrawTexture(new Rect(num, num2, num3, num4), this.signalTexture4);
+			float x = Screen.width * 0.45f - this.GoSignalCount / 2;
+			float y = Screen.height * 0.4f - this.GoSignalCount / 2;
+			float width = Screen.width * 0.1f + this.GoSignalCount;
+			float height = Screen.height * 0.1f + this.GoSignalCount++;
+			GUI.DrawTexture(new Rect(x, y, width, height), this.signalTexture4);
 		}
 	}
 
