@@ -61,8 +61,8 @@ public class GUI_Script : MonoBehaviour
 	/// </summary>
 	public GUI_Script() : base()
 	{
-		this.SW = (float)Screen.width;
-		this.SH = (float)Screen.height;
+		this.SW = Screen.width;
+		this.SH = Screen.height;
 	}
 
 	static GUI_Script()
@@ -97,7 +97,7 @@ public class GUI_Script : MonoBehaviour
 				GUI_Script.isPause = true;
 				// Zero timeScale freezes physics and scaled timers until a button handler restores
 				// 1.
-				Time.timeScale = (float)0;
+				Time.timeScale = 0;
 				AdManager.showUnityAd();
 			}
 			// Only the exact string "True" counts as on. An unset key shows the off button.
@@ -135,12 +135,12 @@ public class GUI_Script : MonoBehaviour
 		}
 		// The pivot is the centre of the top-right square. For width 1000 it is (950, 50), inside
 		// the square spanning 900 to 1000.
-		float num = (float)Screen.width - (float)Screen.width * 0.1f + (float)Screen.width * 0.1f / 2f;
-		float num2 = ((float)Screen.width * 0.1f / 2f);
+		float pivotX = Screen.width - Screen.width * 0.1f + Screen.width * 0.1f / 2f;
+		float pivotY = Screen.width * 0.1f / 2f;
 		if (this.loadingStatus)
 		{
-			GUIUtility.RotateAroundPivot((float)(this.i++ * 10), new Vector2(num, num2));
-			GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.1f, 0f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), this.loading);
+			GUIUtility.RotateAroundPivot(this.i++ * 10, new Vector2(pivotX, pivotY));
+			GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.1f, 0f, Screen.width * 0.1f, Screen.width * 0.1f), this.loading);
 		}
 		// The counter keeps advancing while hidden, so the spinner resumes at a later angle.
 		this.i++;
@@ -148,7 +148,7 @@ public class GUI_Script : MonoBehaviour
 
 	public virtual void resumeBtnScript()
 	{
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		this.paused.SetActive(false);
 		this.failed.SetActive(false);
 		this.complete.SetActive(false);
@@ -158,7 +158,7 @@ public class GUI_Script : MonoBehaviour
 	public virtual void menuBtnScript()
 	{
 		// timeScale persists across scene loads, so it is restored before leaving a paused scene.
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		this.paused.SetActive(false);
 		this.failed.SetActive(false);
 		this.complete.SetActive(false);
@@ -168,7 +168,7 @@ public class GUI_Script : MonoBehaviour
 
 	public virtual void replayBtnScript()
 	{
-		Time.timeScale = (float)1;
+		Time.timeScale = 1;
 		this.paused.SetActive(false);
 		this.failed.SetActive(false);
 		this.complete.SetActive(false);
@@ -196,7 +196,7 @@ public class GUI_Script : MonoBehaviour
 		{
 			// Escape pauses without showing an ad, unlike the pause button.
 			GUI_Script.isPause = true;
-			Time.timeScale = (float)0;
+			Time.timeScale = 0;
 		}
 	}
 
