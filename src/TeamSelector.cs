@@ -79,8 +79,7 @@ public class TeamSelector : MonoBehaviour
 	/// </summary>
 	public virtual void Action_perform()
 	{
-		btn_Status status = this.Btn_Status;
-		if (status == btn_Status.Next)
+		if (this.Btn_Status == btn_Status.Next)
 		{
 			this.btn_sound();
 			// p_flage_no is static, so Next and Back buttons step the same shared index.
@@ -93,7 +92,7 @@ public class TeamSelector : MonoBehaviour
 				TeamSelector.p_flage_no = 0;
 			}
 		}
-		else if (status == btn_Status.Back)
+		else if (this.Btn_Status == btn_Status.Back)
 		{
 			this.btn_sound();
 			if (TeamSelector.p_flage_no > 0)
